@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class SolveScript : MonoBehaviour {
+    public Camera cam;
+    public GameObject cube;
+
+    void Start () {
+	
+	}
+	
+	void Update () {
+        if(Input.GetMouseButtonDown(0)) {
+            Ray ray = cam.ScreenPointToRay(Input.mousePosition);
+            RaycastHit hit;
+            if(Physics.Raycast(ray, out hit)) {
+                // Reacts only to a click on the collider tagged "solve".
+                if(hit.collider.tag == "solve") {
+                    cube.GetComponent<CubeMovements>().Solve();
+                }
+            }
+        }
+    }
+}

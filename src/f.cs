@@ -1,0 +1,4 @@
+/// <summary>
+/// Has no members and is not used by the cube classes.
+/// </summary>
+class f {}
