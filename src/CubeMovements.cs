@@ -456,6 +456,7 @@ public class CubeMovements : MonoBehaviour {
             MovementText.GetComponent<Text>().text = "Movimenti : 0";
             TimeText.GetComponent<Text>().text = "Tempo : Non avviato";
         }
+        solving = false;
     }
 
     void YouWin() {
