@@ -197,9 +197,8 @@ public static class Example {
                 Input.down[button] = Input.up[button] = true;
                 break;
             case "drag":
-                string[] deltas = (name + " " + rest).Split(' ');
-                if (deltas.Length != 2 || !float.TryParse(deltas[0], NumberStyles.Float, CultureInfo.InvariantCulture, out number)
-                    || !float.TryParse(deltas[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float dy))
+                if (!float.TryParse(name, NumberStyles.Float, CultureInfo.InvariantCulture, out number)
+                    || !float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float dy))
                     return "drag takes two numbers: " + line;
                 Input.held[0] = true;
                 Input.axes["Mouse_X"] = number;

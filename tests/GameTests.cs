@@ -64,7 +64,8 @@ public class GameTests {
         Assert.Contains("Cube: 2 5 8 1 4 7 0 3 6 9 ", screen);
         Assert.Contains("Movimenti : 1", screen);
         // The turn takes ten frames at speed 1: a click before it ends is ignored.
-        Assert.Contains("Movimenti : 1", Play("press Play", "slide SpeedSlider 1", "rclick Front", "wait 0.1", "click Front"));
+        Example.Run("wait 0.1");
+        Assert.Contains("Movimenti : 1", Example.Run("click Front"));
         screen = Example.Run("wait 0.2");
         Assert.DoesNotContain("YWMov", screen);
         screen = Example.Run("click Front");

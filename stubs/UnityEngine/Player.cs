@@ -17,12 +17,6 @@ namespace UnityEngine {
             if (r.Step())
                 Player.routines.Add(r);
         }
-
-        internal override Component CopyTo(GameObject owner) {
-            MonoBehaviour copy = (MonoBehaviour)base.CopyTo(owner);
-            copy.started = false;
-            return copy;
-        }
     }
 
     public class WaitForSeconds {
