@@ -75,6 +75,8 @@ public class AutoRubikCube {
 			}
 		}
 		int pass = 0;
+		// Reset so that a search that finds nothing does not reuse an earlier solve's count.
+		movements = 0;
 		// One slot per depth: the move tried at depth d is stored at index d-1.
 		VetMosse = new string[ maxmove ];
 		if (!CubeSolution (pass, maxmove)) NumMosse = -1;

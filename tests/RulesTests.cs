@@ -47,8 +47,12 @@ public class RulesTests {
         cube.Ri();
         new AutoRubikCube().SolveThisCube(cube, 2, out HistoryType[] moves, out int count);
         Assert.Equal(-1, count);
-        new AutoRubikCube().SolveThisCube(cube, 3, out moves, out count);
+        AutoRubikCube solver = new AutoRubikCube();
+        solver.SolveThisCube(cube, 3, out moves, out count);
         Assert.InRange(count, 1, 3);
+        // The same solver, after finding three moves, finds nothing under a max of two.
+        solver.SolveThisCube(cube, 2, out _, out int none);
+        Assert.Equal(-1, none);
         // Face and code as CubeMovements.PerformMovOnCube maps them: Front 0 is F, Front 1 is Fi.
         foreach (HistoryType move in moves.Take(count))
             Turn(cube, move.face.Substring(0, 1) + (move.code == 1 ? "i" : ""));
