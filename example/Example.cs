@@ -55,7 +55,7 @@ public static class Example {
         rotation.cam = cam;
         Button("Menu", rotation.LoadMenu);
 
-        layouts = Enumerable.Range(0, 3).Select(_ => TextureNames.Select(n => new Texture { name = n }).ToArray()).ToArray();
+        layouts = Enumerable.Range(1, 3).Select(set => TextureNames.Select(n => new Texture { name = n + set }).ToArray()).ToArray();
         GameObject cube = new GameObject("Cube");
         CubeMovements movements = cube.AddComponent<CubeMovements>();
         movements.CubeMatrix = new GameObject[27];

@@ -36,13 +36,9 @@ public class ChangeColor : MonoBehaviour {
     private int PosOfColor(string color)
     {
         int i = 0;
-        // Returns 7 when no name in the first seven entries matches.
-        if (type == 1)
-            while (i < 7 && Faces1[i].name != color) i++;
-        else if (type == 2)
-            while (i < 7 && Faces1[i].name != color) i++;
-        else if (type == 3)
-            while (i < 7 && Faces1[i].name != color) i++;
+        // The faces may show any of the three sets, so all are searched; returns 7 when no name in
+        // the first seven entries matches.
+        while (i < 7 && Faces1[i].name != color && Faces2[i].name != color && Faces3[i].name != color) i++;
 
         return i;
 
