@@ -506,6 +506,8 @@ public class CubeMovements : MonoBehaviour {
         
         StartCoroutine(Completed("Score Saved", false));
         
+        reader.Close();
+        dbcmd.Dispose();
         dbconn.Close();
         dbconn.Dispose();
         Cancel();

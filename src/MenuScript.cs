@@ -65,6 +65,8 @@ public class MenuScript : MonoBehaviour {
         obj.transform.FindChild("ScoreText").GetComponent<Text>().text = "Punteggio";
         obj.transform.FindChild("ScoreText").GetComponent<Text>().color = Color.red;
 
+        reader.Close();
+        dbcmd.Dispose();
         dbconn.Close();
         dbconn.Dispose();
 
