@@ -338,6 +338,8 @@ public class CubeMovements : MonoBehaviour {
         // An empty max box falls back to 7 scramble moves.
         if(MaxSolveText.GetComponent<InputField>().text.ToString() == string.Empty)
             MaxSolveText.GetComponent<InputField>().text = "7";
+        // Parsed before any state changes, so a non-numeric box throws and leaves the game as it was.
+        int maxMov = Convert.ToInt32(MaxSolveText.GetComponent<InputField>().text.ToString());
         TimeText.GetComponent<Text>().text = "Tempo : 0s";
         newgame = true;
         Faces library = new Faces();
@@ -350,7 +352,6 @@ public class CubeMovements : MonoBehaviour {
             if(!moving && updated) {
                 // Here restarting is true, so each Move finishes in the same call and this loop
                 // needs no yield.
-                int maxMov = Convert.ToInt32(MaxSolveText.GetComponent<InputField>().text.ToString());
                 for(int i = 0; i < maxMov; i++) {
                     Move(library.RandomFace(), true);
                 }
@@ -400,6 +401,8 @@ public class CubeMovements : MonoBehaviour {
     }
 
     IEnumerator VisualSolveCube() {
+        // Parsed first, so a non-numeric box stops the coroutine before the timer or solving change.
+        int max = Convert.ToInt32(MaxSolveText.GetComponent<InputField>().text.ToString());
         // Reset for the display: playing is set to false, which ends the Timer loop.
         s = -1;
         m = 0;
@@ -410,7 +413,6 @@ public class CubeMovements : MonoBehaviour {
         solving = true;
 
         int nummov = 0;
-        int max = Convert.ToInt32(MaxSolveText.GetComponent<InputField>().text.ToString());
         StepText.SetActive(true);
         StepText.GetComponent<Text>().text = "Elaborating...";
         StepText.GetComponent<Text>().color = Color.yellow;

@@ -111,6 +111,12 @@ public class GameTests {
         Assert.Contains("TimeText: Tempo : 0s", screen);
         Assert.DoesNotContain(Solved, screen);
         Assert.Contains("TimeText: Tempo : 2s", Example.Run("wait 2"));
+        // A max box that is not a number leaves the game as it was, for a new game and for solve.
+        Assert.Contains("Movimenti : 1", Play("press Play", "type MaxSolveText x", "click NewGame", "click Front"));
+        screen = Play("press Play", "slide SpeedSlider 10", "click NewGame", "type MaxSolveText x", "click Solve", "wait 1.1",
+            "click Front", "wait 0.1", "click Undo");
+        Assert.Contains("TimeText: Tempo : 1s", screen);
+        Assert.Contains("Movimenti : 0", screen);
     }
 
     [Fact]
