@@ -313,16 +313,18 @@ public class CubeMovements : MonoBehaviour {
                 CubeMatrix[i] = Instantiate(AppCubeMatrix[i]);
                 CubeMatrix[i].SetActive(true);
             }
-        }
         
-        //Setto il cubo a completo
-        Cube.Start();
+            // The model is reset only with the visible cube, so a running shuffle or solve keeps
+            // the two in step.
+            //Setto il cubo a completo
+            Cube.Start();
 
-        //setto il numero di movimenti a 0
-        Hist.Destroy();
-        mov = 0;
-        //setto la grafica del numero di movimenti
-        MovementText.GetComponent<Text>().text = "Movimenti : 0";
+            //setto il numero di movimenti a 0
+            Hist.Destroy();
+            mov = 0;
+            //setto la grafica del numero di movimenti
+            MovementText.GetComponent<Text>().text = "Movimenti : 0";
+        }
 
         Debug.Log("Startcube bastardo");
     }

@@ -125,6 +125,10 @@ public class GameTests {
         Assert.Contains(Solved, screen);
         Assert.Contains("TimeText: Tempo : Non avviato", screen);
         Assert.Contains("MovementText: Movimenti : 0", screen);
+        // Start during a shuffle leaves the cube to the shuffle, so solve still finds the move.
+        screen = Play("press Play", "slide SpeedSlider 1", "type NumberMovementBox 1", "type MaxSolveText 1", "click Shuffle", "click Start",
+            "wait 2", "click Solve", "wait 2");
+        Assert.Contains(Solved, screen);
     }
 
     [Fact]
