@@ -33,6 +33,7 @@ public class CubeMovements : MonoBehaviour {
     private string mes;
     private RubikCube Cube = new RubikCube();
     private History Hist = new History();
+    private Coroutine timer;
 
     void Start () {
         AppCubeMatrix.Initialize();
@@ -363,11 +364,14 @@ public class CubeMovements : MonoBehaviour {
             restarting = false;
 
             // The Timer coroutine is started only once; if it is already running, it is reset
-            // through s, m and h instead of starting a second one.
+            // through s, m and h instead of starting a second one. One that a solve or win stopped
+            // may still be waiting out its second, so it is stopped before the new one starts.
             if(!playing) {
                 Debug.Log("playing = false");
                 playing = true;
-                StartCoroutine(Timer());
+                if(timer != null)
+                    StopCoroutine(timer);
+                timer = StartCoroutine(Timer());
             } else {
                 Debug.Log("playing = true");
                 // s is set to 0 here, unlike the -1 used elsewhere, so the next tick shows 1s.

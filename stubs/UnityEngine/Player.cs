@@ -12,11 +12,20 @@ namespace UnityEngine {
         internal bool started;
 
         /// <summary>Runs the routine at once up to its first yield.</summary>
-        public void StartCoroutine(IEnumerator routine) {
+        public Coroutine StartCoroutine(IEnumerator routine) {
             Routine r = new Routine { owner = this, steps = routine };
             if (r.Step())
                 Player.routines.Add(r);
+            return new Coroutine { routine = r };
         }
+
+        public void StopCoroutine(Coroutine coroutine) {
+            Player.routines.Remove(coroutine.routine);
+        }
+    }
+
+    public class Coroutine {
+        internal Routine routine;
     }
 
     public class WaitForSeconds {
