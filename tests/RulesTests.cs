@@ -45,12 +45,10 @@ public class RulesTests {
         cube.F();
         cube.U();
         cube.Ri();
-        new AutoRubikCube().SolveThisCube(cube, 2, out HistoryType[] moves, out int count);
-        Assert.Equal(-1, count);
         AutoRubikCube solver = new AutoRubikCube();
-        solver.SolveThisCube(cube, 3, out moves, out count);
+        solver.SolveThisCube(cube, 3, out HistoryType[] moves, out int count);
         Assert.InRange(count, 1, 3);
-        // The same solver, after finding three moves, finds nothing under a max of two.
+        // Under a max of two it finds nothing, even right after finding three moves.
         solver.SolveThisCube(cube, 2, out _, out int none);
         Assert.Equal(-1, none);
         // Face and code as CubeMovements.PerformMovOnCube maps them: Front 0 is F, Front 1 is Fi.
